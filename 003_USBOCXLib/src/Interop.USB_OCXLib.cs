@@ -344,6 +344,35 @@ namespace USB_OCXLib {
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(-552)]
         public virtual extern void AboutBox();
+        
+        public virtual extern event _DUSB_OCXEvents_UsbInEventHandler UsbIn;
+        
+        public virtual extern event _DUSB_OCXEvents_EncryptReportEventHandler EncryptReport;
+        
+        public virtual extern event _DUSB_OCXEvents_UsbOutEventHandler UsbOut;
+    }
+    
+    /// <summary>
+    /// Coclass interface USB_OCXLib.USB_OCX
+    /// </summary>
+    [System.Runtime.InteropServices.ComImport]
+    [System.Runtime.InteropServices.GuidAttribute("463A2B8D-BB9C-45CA-8892-1123AA12482D")]
+    [System.Runtime.InteropServices.CoClassAttribute(typeof(USB_OCXClass))]
+    public interface USB_OCX : USB_OCXLib._DUSB_OCX, USB_OCXLib._DUSB_OCXEvents_Event {
+    }
+    
+    /// <summary>
+    /// Event interface USB_OCXLib._DUSB_OCXEvents_Event
+    /// </summary>
+    [System.Runtime.InteropServices.ComEventInterfaceAttribute(typeof(USB_OCXLib._DUSB_OCXEvents), typeof(USB_OCXLib._DUSB_OCXEvents_EventProvider))]
+    [System.Runtime.InteropServices.ComVisible(false)]
+    public interface _DUSB_OCXEvents_Event {
+        
+        event _DUSB_OCXEvents_UsbInEventHandler UsbIn;
+        
+        event _DUSB_OCXEvents_EncryptReportEventHandler EncryptReport;
+        
+        event _DUSB_OCXEvents_UsbOutEventHandler UsbOut;
     }
     
     /// <summary>
