@@ -1,0 +1,67 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using QUAMEMEX.Framework.EES.View.Collector;
+using QUAMEMEX.Framework.Public.Other;
+using Xunit;
+
+namespace QUAMEMEX.Framework.EES.Tests
+{
+    /// <summary>
+    /// 作业 2、3：FrmMain 对控件的 UsbIn、UsbOut 事件
+    /// </summary>
+    public class FrmMainTests : IDisposable
+    {
+        #region 字段
+        private readonly string root = TestHelper.NewFolder();
+        private readonly string savePath = TestHelper.NewFolder();
+        private FrmMain frmMain;
+        #endregion
+
+        /// <summary>
+        /// 像 Program 那样在构造之后设置参数，再显示窗体
+        /// </summary>
+        private void Open(int port, string completeAutoDelete)
+        {
+            Environment.SetEnvironmentVariable("USBOCX_ROOT", root);
+            frmMain = new FrmMain();
+            frmMain.ConfigParas = new ConfigParas
+            {
+                Ip = "127.0.0.1",
+                Port = port,
+                SystemName = "测试采集器",
+                SavePath = savePath,
+                CompleteAutoDelete = completeAutoDelete
+            };
+            frmMain.Show();
+        }
+
+        private ListViewItem Row(int devid)
+        {
+            return frmMain.Controls.OfType<ListView>().Single().Items[devid.ToString()];
+        }
+
+        private bool StateIs(int devid, string state)
+        {
+            return TestHelper.PumpUntil(() => Row(devid) != null && Row(devid).SubItems[2].Text.Contains(state));
+        }
+
+        public void Dispose()
+        {
+            frmMain.Close();
+        }
+
+        [Fact]
+        public void RemovedDeviceRowSaysSo()
+        {
+            Open(9, "false");
+            string diskname = TestHelper.Plug(root, "42");
+            Assert.True(TestHelper.PumpUntil(() => Row(42) != null));
+            Assert.Equal(diskname, Row(42).SubItems[1].Text);
+            Directory.Move(diskname, Path.Combine(TestHelper.NewFolder(), "42"));
+            Assert.True(StateIs(42, "已移除"));
+            Assert.Single(frmMain.Controls.OfType<ListView>().Single().Items);
+        }
+    }
+}
