@@ -1,7 +1,11 @@
 using System;
 using System.Drawing;
+using System.IO;
+using System.Net.Sockets;
+using System.Text;
 using System.Windows.Forms;
 using AxUSB_OCXLib;
+using QUAMEMEX.Framework.Public.Log;
 using QUAMEMEX.Framework.Public.Other;
 
 namespace QUAMEMEX.Framework.EES.View.Collector
@@ -64,11 +68,20 @@ namespace QUAMEMEX.Framework.EES.View.Collector
         }
 
         /// <summary>
-        /// 设备插入
+        /// 设备插入：采集其文件，失败时显示并记录原因
         /// </summary>
         private void axUSB_OCX1_UsbIn(object sender, _DUSB_OCXEvents_UsbInEvent e)
         {
-            ShowState(e.devid, e.diskname, "已插入");
+            ListViewItem row = ShowState(e.devid, e.diskname, "采集中");
+            try
+            {
+                row.SubItems[2].Text = "已采集 " + Collect(e.diskname, e.devid) + " 个文件";
+            }
+            catch (Exception ex)
+            {
+                row.SubItems[2].Text = "采集失败：" + ex.Message;
+                LogHelper.WriteLog("设备 " + e.devid + "（" + e.diskname + "）采集失败：" + ex);
+            }
         }
 
         /// <summary>
@@ -79,6 +92,40 @@ namespace QUAMEMEX.Framework.EES.View.Collector
             ShowState(e.devid, e.diskname, "已移除");
         }
         #endregion
+
+        /// <summary>
+        /// 把设备上的全部文件（保留子目录）复制到 SavePath/设备编号，按设置从设备上删除，
+        /// 再向服务器逐个报告：系统名称|设备编号|保存的完整路径|字节数
+        /// </summary>
+        private int Collect(string diskname, int devid)
+        {
+            string saveDir = Path.GetFullPath(Path.Combine(ConfigParas.SavePath, devid.ToString()));
+            string[] files = Directory.GetFiles(diskname, "*", SearchOption.AllDirectories);
+            string[] saved = new string[files.Length];
+            for (int i = 0; i < files.Length; i++)
+            {
+                saved[i] = Path.Combine(saveDir, files[i].Substring(diskname.Length)
+                    .TrimStart(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar));
+                Directory.CreateDirectory(Path.GetDirectoryName(saved[i]));
+                File.Copy(files[i], saved[i], true);
+            }
+            if (string.Equals(ConfigParas.CompleteAutoDelete, "true", StringComparison.OrdinalIgnoreCase))
+            {
+                foreach (string file in files)
+                {
+                    File.Delete(file);
+                }
+            }
+            using (TcpClient client = new TcpClient(ConfigParas.Ip, ConfigParas.Port))
+            using (StreamWriter writer = new StreamWriter(client.GetStream(), new UTF8Encoding(false)))
+            {
+                foreach (string file in saved)
+                {
+                    writer.WriteLine(ConfigParas.SystemName + "|" + devid + "|" + file + "|" + new FileInfo(file).Length);
+                }
+            }
+            return files.Length;
+        }
 
         /// <summary>
         /// 更新设备的行，同一设备再次插入时沿用原来的行
