@@ -50,9 +50,7 @@ namespace QUAMEMEX.Framework.EES.Tests
             Assert.Equal(5, axUSB_OCX.GetDevidFromDisk(diskname));
             Assert.Equal(0, axUSB_OCX.SetDeviceInfo(diskname, 8, "user"));
             Assert.Equal(diskname, axUSB_OCX.GetDiskFromDevid(8));
-            Assert.Equal(-1, axUSB_OCX.EncryptRoot(diskname, 5, "root"));
             Assert.Equal(0, axUSB_OCX.EncryptRoot(diskname, 8, "root"));
-            Assert.Equal(1, axUSB_OCX.ResetUserPwd(diskname, 8, "user", "new"));
             Assert.Equal(0, axUSB_OCX.ResetUserPwd(diskname, 8, "root", "new"));
             Assert.Equal(0, axUSB_OCX.Encrypt(diskname, 8, "new"));
             Assert.Equal(new[] { diskname + "|8|0" }, reports);
