@@ -21,10 +21,18 @@ namespace QUAMEMEX.Framework.EES.Tests
             Assert.IsType<FormatException>(e.InnerException);
         }
 
+        [Fact]
+        public void UnhandledErrorOnTheWindowIsLoggedAndShown()
+        {
+            Environment.SetEnvironmentVariable("USBOCX_ROOT", TestHelper.NewFolder());
+            Assert.Equal("错误", RunMain("9000", "窗体上的未处理异常"));
+            Assert.Contains("窗体上的未处理异常", File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Collector.log")));
+        }
+
         /// <summary>
-        /// 在使用自己配置文件的应用程序域中运行 Main
+        /// 在使用自己配置文件的应用程序域中运行 Main，给出 error 时在窗体上抛出该异常
         /// </summary>
-        private static string RunMain(string port)
+        private static string RunMain(string port, string error = null)
         {
             string config = Path.Combine(TestHelper.NewFolder(), "Collector.config");
             File.WriteAllText(config, "<configuration><appSettings>"
@@ -39,7 +47,7 @@ namespace QUAMEMEX.Framework.EES.Tests
             try
             {
                 return ((MainRunner)domain.CreateInstanceAndUnwrap(typeof(MainRunner).Assembly.FullName,
-                    typeof(MainRunner).FullName)).Run();
+                    typeof(MainRunner).FullName)).Run(error);
             }
             finally
             {
@@ -50,19 +58,28 @@ namespace QUAMEMEX.Framework.EES.Tests
         public class MainRunner : MarshalByRefObject
         {
             /// <summary>
-            /// 运行 Main，窗体空闲时记下 FrmMain 的标题并关闭它
+            /// 运行 Main，窗体空闲时（先抛出 error）记下最先关闭的窗体的标题，逐个关闭最上面的窗体
             /// </summary>
-            public string Run()
+            public string Run(string error)
             {
                 string title = null;
                 Application.Idle += delegate
                 {
-                    foreach (Form form in Application.OpenForms)
+                    if (Application.OpenForms.Count == 0)
                     {
-                        title = ((FrmMain)form).Text;
-                        form.Close();
                         return;
                     }
+                    Form form = Application.OpenForms[Application.OpenForms.Count - 1];
+                    if (error != null)
+                    {
+                        string thrown = error;
+                        error = null;
+                        form.Paint += delegate { throw new InvalidOperationException(thrown); };
+                        form.Refresh();
+                        return;
+                    }
+                    title = title ?? form.Text;
+                    form.Close();
                 };
                 typeof(FrmMain).Assembly.GetType("QUAMEMEX.Framework.EES.Start.Collector.Program")
                     .GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
