@@ -32,23 +32,23 @@ namespace USB_OCXLib {
         /// delegate, so a sink made for UsbOut or EncryptReport ignores UsbIn. The string and int
         /// are passed to the handler unchanged.
         /// </summary>
-        public void UsbIn(string a, int b) {
+        public void UsbIn(string diskname, int devid) {
             if ((this.m_UsbInDelegate != null)) {
-                this.m_UsbInDelegate(a, b);
+                this.m_UsbInDelegate(diskname, devid);
                 return;
             }
         }
         
-        public void EncryptReport(string a, int b, int c) {
+        public void EncryptReport(string diskname, int devid, int result) {
             if ((this.m_EncryptReportDelegate != null)) {
-                this.m_EncryptReportDelegate(a, b, c);
+                this.m_EncryptReportDelegate(diskname, devid, result);
                 return;
             }
         }
         
-        public void UsbOut(string a, int b) {
+        public void UsbOut(string diskname, int devid) {
             if ((this.m_UsbOutDelegate != null)) {
-                this.m_UsbOutDelegate(a, b);
+                this.m_UsbOutDelegate(diskname, devid);
                 return;
             }
         }
