@@ -91,13 +91,11 @@ namespace USB_OCXLib {
         /// new empty list loses nothing.
         /// </summary>
         private void Init() {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint tmpConnectionPoint = null;
             // IID of the event source interface looked up on the control. It must match the
             // interface the sink helper implements, or Advise on the returned point will reject
             // the sink.
-            System.Guid tmpIID = new System.Guid(new byte[] { 35, 85, 157, 34, 214, 121, 151, 76, 154, 65, 80, 150, 21, 101, 144, 87 });
-            m_ConnectionPointContainer.FindConnectionPoint(ref tmpIID, out tmpConnectionPoint);
-            m_ConnectionPoint = tmpConnectionPoint;
+            System.Guid tmpIID = typeof(USB_OCXLib._DUSB_OCXEvents).GUID;
+            m_ConnectionPointContainer.FindConnectionPoint(ref tmpIID, out m_ConnectionPoint);
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         
