@@ -112,13 +112,11 @@ namespace USB_OCXLib {
                 // A new sink per handler keeps the delegate and its cookie together, so remove can
                 // find both by matching the handler.
                 _DUSB_OCXEvents_SinkHelper tmpSinkHelper = new _DUSB_OCXEvents_SinkHelper();
-                int tmpCookie = 0;
                 // Advise runs before the delegate is stored, so an event can reach this sink while
                 // its delegate is still null. The null checks in the sink methods drop such a
                 // call. If Advise throws, the sink is never added to the list and no cookie is
                 // kept.
-                m_ConnectionPoint.Advise(tmpSinkHelper, out tmpCookie);
-                tmpSinkHelper.m_dwCookie = tmpCookie;
+                m_ConnectionPoint.Advise(tmpSinkHelper, out tmpSinkHelper.m_dwCookie);
                 tmpSinkHelper.m_UsbInDelegate = handler;
                 m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
@@ -140,7 +138,7 @@ namespace USB_OCXLib {
                             // from the same method on the same object therefore matches the one
                             // stored by add. A handler that was never added, or null, matches
                             // nothing and the call does nothing.
-                            if ((tmpSinkHelper.m_UsbInDelegate.Equals(handler) == true)) {
+                            if ((tmpSinkHelper.m_UsbInDelegate.Equals(handler))) {
                                 // The sink leaves the list before Unadvise is called. If Unadvise
                                 // throws, the sink is already gone from the list, and the
                                 // connection point and list are not reset, even when this was the
@@ -174,9 +172,7 @@ namespace USB_OCXLib {
                     Init();
                 }
                 _DUSB_OCXEvents_SinkHelper tmpSinkHelper = new _DUSB_OCXEvents_SinkHelper();
-                int tmpCookie = 0;
-                m_ConnectionPoint.Advise(tmpSinkHelper, out tmpCookie);
-                tmpSinkHelper.m_dwCookie = tmpCookie;
+                m_ConnectionPoint.Advise(tmpSinkHelper, out tmpSinkHelper.m_dwCookie);
                 tmpSinkHelper.m_EncryptReportDelegate = handler;
                 m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
@@ -191,7 +187,7 @@ namespace USB_OCXLib {
                     ; (index < tmpCount); index = (index + 1)) {
                         _DUSB_OCXEvents_SinkHelper tmpSinkHelper = ((_DUSB_OCXEvents_SinkHelper)(m_aEventSinkHelpers[index]));
                         if ((tmpSinkHelper.m_EncryptReportDelegate != null)) {
-                            if ((tmpSinkHelper.m_EncryptReportDelegate.Equals(handler) == true)) {
+                            if ((tmpSinkHelper.m_EncryptReportDelegate.Equals(handler))) {
                                 m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(tmpSinkHelper.m_dwCookie);
                                 if ((tmpCount == 1)) {
@@ -213,9 +209,7 @@ namespace USB_OCXLib {
                     Init();
                 }
                 _DUSB_OCXEvents_SinkHelper tmpSinkHelper = new _DUSB_OCXEvents_SinkHelper();
-                int tmpCookie = 0;
-                m_ConnectionPoint.Advise(tmpSinkHelper, out tmpCookie);
-                tmpSinkHelper.m_dwCookie = tmpCookie;
+                m_ConnectionPoint.Advise(tmpSinkHelper, out tmpSinkHelper.m_dwCookie);
                 tmpSinkHelper.m_UsbOutDelegate = handler;
                 m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
@@ -230,7 +224,7 @@ namespace USB_OCXLib {
                     ; (index < tmpCount); index = (index + 1)) {
                         _DUSB_OCXEvents_SinkHelper tmpSinkHelper = ((_DUSB_OCXEvents_SinkHelper)(m_aEventSinkHelpers[index]));
                         if ((tmpSinkHelper.m_UsbOutDelegate != null)) {
-                            if ((tmpSinkHelper.m_UsbOutDelegate.Equals(handler) == true)) {
+                            if ((tmpSinkHelper.m_UsbOutDelegate.Equals(handler))) {
                                 m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(tmpSinkHelper.m_dwCookie);
                                 if ((tmpCount == 1)) {
