@@ -55,23 +55,19 @@ namespace AxUSB_OCXLib {
 		/// </summary>
 		public virtual int SetDeviceInfo(string diskname, int devid, string pwd) {
 			if (ocx == null) throw new AxHost.InvalidActiveXStateException("SetDeviceInfo", AxHost.ActiveXInvokeKind.MethodInvoke);
-			int ret = ocx.SetDeviceInfo( diskname, devid, pwd);
-			return  ret;
+			return ocx.SetDeviceInfo(diskname, devid, pwd);
 		}
 		public virtual int Encrypt(string diskname, int devid, string pwd) {
 			if (ocx == null) throw new AxHost.InvalidActiveXStateException("Encrypt", AxHost.ActiveXInvokeKind.MethodInvoke);
-			int ret = ocx.Encrypt( diskname, devid, pwd);
-			return  ret;
+			return ocx.Encrypt(diskname, devid, pwd);
 		}
 		public virtual int GetDevidFromDisk(string diskname) {
 			if (ocx == null) throw new AxHost.InvalidActiveXStateException("GetDevidFromDisk", AxHost.ActiveXInvokeKind.MethodInvoke);
-			int ret = ocx.GetDevidFromDisk( diskname);
-			return  ret;
+			return ocx.GetDevidFromDisk(diskname);
 		}
 		public virtual string GetDiskFromDevid(int devid) {
 			if (ocx == null) throw new AxHost.InvalidActiveXStateException("GetDiskFromDevid", AxHost.ActiveXInvokeKind.MethodInvoke);
-			string ret = ocx.GetDiskFromDevid( devid);
-			return  ret;
+			return ocx.GetDiskFromDevid(devid);
 		}
 		public virtual void QUAMEMEXInit() {
 			if (ocx == null) throw new AxHost.InvalidActiveXStateException("QUAMEMEXInit", AxHost.ActiveXInvokeKind.MethodInvoke);
@@ -83,18 +79,15 @@ namespace AxUSB_OCXLib {
 		}
 		public virtual int EncryptRoot(string diskname, int devid, string rootpwd) {
 			if (ocx == null) throw new AxHost.InvalidActiveXStateException("EncryptRoot", AxHost.ActiveXInvokeKind.MethodInvoke);
-			int ret = ocx.EncryptRoot( diskname, devid, rootpwd);
-			return  ret;
+			return ocx.EncryptRoot(diskname, devid, rootpwd);
 		}
 		public virtual int ResetUserPwd(string diskname, int devid, string rootpwd, string newuserpwd) {
 			if (ocx == null) throw new AxHost.InvalidActiveXStateException("ResetUserPwd", AxHost.ActiveXInvokeKind.MethodInvoke);
-			int ret = ocx.ResetUserPwd( diskname, devid, rootpwd, newuserpwd);
-			return  ret;
+			return ocx.ResetUserPwd(diskname, devid, rootpwd, newuserpwd);
 		}
 		public virtual int SetDateTime(string diskname, int devid, string date, string time) {
 			if (ocx == null) throw new AxHost.InvalidActiveXStateException("SetDateTime", AxHost.ActiveXInvokeKind.MethodInvoke);
-			int ret = ocx.SetDateTime( diskname, devid, date, time);
-			return  ret;
+			return ocx.SetDateTime(diskname, devid, date, time);
 		}
  		public virtual void AboutBox() {
 			if (ocx == null) throw new AxHost.InvalidActiveXStateException("AboutBox", AxHost.ActiveXInvokeKind.MethodInvoke);
@@ -113,14 +106,14 @@ namespace AxUSB_OCXLib {
 				// to connect is swallowed, so the events simply never fire.
 				cookie = new AxHost.ConnectionPointCookie(ocx, eventMulticaster, typeof(USB_OCXLib._DUSB_OCXEvents));
 			}
-			catch(Exception e) {
+			catch(Exception) {
 			}
 		}
 		protected override void DetachSink() {
 			try {
 				cookie.Disconnect();
 			}
-			catch(Exception e) {
+			catch(Exception) {
 			}
 		}
 		protected override void AttachInterfaces() {
@@ -130,7 +123,7 @@ namespace AxUSB_OCXLib {
 				// failing here.
 				ocx = (USB_OCXLib._DUSB_OCX)GetOcx();
 			}
-			catch(Exception e) {
+			catch(Exception) {
 			}
 		}
 		/// <summary>
