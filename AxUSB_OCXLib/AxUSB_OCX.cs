@@ -179,16 +179,13 @@ namespace AxUSB_OCXLib {
 			this.parent = parent;
 		} 
 		public virtual void UsbIn(string diskname,int devid){
-				_DUSB_OCXEvents_UsbInEvent e = new _DUSB_OCXEvents_UsbInEvent(diskname, devid);
-			parent.RaiseOnUsbIn(parent, e);
+			parent.RaiseOnUsbIn(parent, new _DUSB_OCXEvents_UsbInEvent(diskname, devid));
 		}
 		public virtual void EncryptReport(string diskname,int devid,int result){
-				_DUSB_OCXEvents_EncryptReportEvent e = new _DUSB_OCXEvents_EncryptReportEvent(diskname, devid, result);
-			parent.RaiseOnEncryptReport(parent, e);
+			parent.RaiseOnEncryptReport(parent, new _DUSB_OCXEvents_EncryptReportEvent(diskname, devid, result));
 		}
 		public virtual void UsbOut(string diskname,int devid){
-				_DUSB_OCXEvents_UsbOutEvent e = new _DUSB_OCXEvents_UsbOutEvent(diskname, devid);
-			parent.RaiseOnUsbOut(parent, e);
+			parent.RaiseOnUsbOut(parent, new _DUSB_OCXEvents_UsbOutEvent(diskname, devid));
 		}
 	}
 	public delegate void _DUSB_OCXEvents_UsbInEventHandler(object sender, _DUSB_OCXEvents_UsbInEvent e);
