@@ -51,11 +51,10 @@ namespace QUAMEMEX.Framework.EES.Start.Collector
         /// <summary>  
         /// 未处理异常处理方式：记入日志并提示  
         /// </summary>  
-        private static void Application_ThreadException(object sender, EventArgs e)
+        private static void Application_ThreadException(object sender, ThreadExceptionEventArgs e)
         {
-            Exception ex = ((ThreadExceptionEventArgs)e).Exception;
-            LogHelper.WriteLog("未处理异常：" + ex);
-            MessageBox.Show(ex.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            LogHelper.WriteLog("未处理异常：" + e.Exception);
+            MessageBox.Show(e.Exception.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
         } 
     }
 }
