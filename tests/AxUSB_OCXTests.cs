@@ -9,7 +9,7 @@ using Xunit;
 namespace QUAMEMEX.Framework.EES.Tests
 {
     /// <summary>
-    /// 作业 4、5：包装类和互操作程序集的事件提供者
+    /// 包装类和互操作程序集的事件提供者
     /// </summary>
     public class AxUSB_OCXTests : IDisposable
     {

@@ -11,7 +11,7 @@ using Xunit;
 namespace QUAMEMEX.Framework.EES.Tests
 {
     /// <summary>
-    /// 作业 2、3：FrmMain 对控件的 UsbIn、UsbOut 事件
+    /// FrmMain 对控件的 UsbIn、UsbOut 事件
     /// </summary>
     public class FrmMainTests : IDisposable
     {

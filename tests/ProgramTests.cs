@@ -8,7 +8,7 @@ using Xunit;
 namespace QUAMEMEX.Framework.EES.Tests
 {
     /// <summary>
-    /// 作业 1：Program.Main 读取配置，显示以 SystemName 为标题的 FrmMain
+    /// Program.Main 读取配置，显示以 SystemName 为标题的 FrmMain
     /// </summary>
     public class ProgramTests
     {
